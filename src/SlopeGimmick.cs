@@ -1,0 +1,35 @@
+using UnityEngine;
+/// <summary>
+/// 傾斜ギミック
+/// </summary>
+public class SlopeGimmick : MonoBehaviour
+{
+    /// <summary>敵側ラケットスクリプト</summary>
+    [SerializeField]
+    private EnemyRacket enemy = null;
+
+    /// <summary>
+    /// Disabling stops further collision messages, so a missing racket never gets IrregularBound
+    /// set.
+    /// </summary>
+    private void OnEnable()
+    {
+        if (enemy == null)
+        {
+            this.enabled = false;
+        }
+    }
+    /// <summary>
+    /// ぶつかったらボールの動きに不規則性をもたせる
+    /// </summary>
+    /// <param name="collision">ぶつかったオブジェクト</param>
+    void OnCollisionEnter(Collision collision)
+    {
+        // Only balls trigger the irregular bounce; the flag is set here and never cleared in this
+        // class.
+        if (collision.gameObject.tag == GameTagName.Ball.ToString())//ボールだったら
+        {
+            enemy.IrregularBound = true;
+        }
+    }
+}
