@@ -1,0 +1,7 @@
+/// <summary>
+/// タグ名
+/// </summary>
+public enum GameTagName
+{
+    Ball
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// シーン名
+/// </summary>
+public enum SceneName
+{
+    Title,
+    LevelSelect,
+    RacketSelect,
+    Game
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// サウンド名
+/// </summary>
+public static class SoundName
+{
+    public enum Bgm { BGM_Title }
+}

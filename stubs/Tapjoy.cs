@@ -1,0 +1,2 @@
+// Stand-in for the Tapjoy ad SDK: the game only names its namespace.
+namespace Tapjoy { }
