@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
@@ -23,7 +24,7 @@ public static class Host
             try
             {
                 object value = Do(line);
-                if (value != null) Console.WriteLine(value);
+                if (value != null) Console.WriteLine(value is IEnumerable list && !(value is string) ? string.Join(", ", list.Cast<object>()) : value);
             }
             catch (Exception e)
             {
@@ -52,6 +53,8 @@ public static class Host
         Type type = target == null ? FindType(path[0]) : target.GetType();
         for (int i = 1; i < path.Length; i++)
         {
+            string[] index = path[i].TrimEnd(']').Split('[');
+            path[i] = index[0];
             MemberInfo member = Member(type, path[i]);
             if (member is MethodInfo)
                 target = Call(type, target, path[i], i == path.Length - 1 ? args : new Queue<string>());
@@ -62,6 +65,7 @@ public static class Host
                 return null;
             }
             else target = member is FieldInfo f ? f.GetValue(target) : ((PropertyInfo)member).GetValue(target);
+            if (index.Length > 1) target = ((IList)target)[int.Parse(index[1])];
             type = target?.GetType();
         }
         return target;

@@ -245,6 +245,8 @@ public class LevelSelectManager : MonoBehaviour
     {
         EnemyRacket.setNumber = enemyNumber;
         EnemyRacket.aiNumberSet = true;
+        //次回のレベルセレクトをこのレベルで開く
+        SaveData.LastCPUBattleEnemy = enemyNumber;
 
         GameControllerBase.LevelSelectGame = true;
         // The selected row gives winning points and set count; for example, row 5 gives 5 points

@@ -45,6 +45,7 @@ public class PlayerRacket : MonoBehaviour
         moveFromPos = defaultRacketPosition;
         lastRacketPosition = defaultRacketPosition;
         power = MstData.RacketMsts[playerRacketNumber].power;
+        resultPower = new Vector3(0, 0, Forward) * power;
     }
 
     /// <summary>グリップ設定画面で保存した位置を打点に使う</summary>
@@ -95,13 +96,15 @@ public class PlayerRacket : MonoBehaviour
         transform.eulerAngles = new Vector3(0, isPlayer1 ? 0 : 180, -angle);
     }
 
-    /// <summary>振りの向きと強さ。止まっていればネット方向、離れる振りは backHit</summary>
+    /// <summary>振りの向きと強さ（止まっている間は最後の振り）。ネットから離れる振りは backHit</summary>
     protected void PowerCalculation()
     {
         Vector3 swing = racketPosition - lastRacketPosition;
-        Vector3 direction = swing.magnitude > 0 ? swing.normalized : new Vector3(0, 0, Forward);
-        backHit = direction.z * Forward < 0;
-        resultPower = direction * power;
+        if (swing.magnitude > 0)
+        {
+            backHit = swing.z * Forward < 0;
+            resultPower = swing.normalized * power;
+        }
     }
 
     /// <summary>横振りで曲がりをつける</summary>
