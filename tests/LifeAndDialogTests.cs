@@ -32,7 +32,7 @@ public class LifeAndDialogTests : Play
     [Fact]
     public void LoadCushionLoadsItsSceneOneFrameLater()
     {
-        Do("load LoadCushion\nLoadCushion[0].toScene Game\nwait 0.0167");
+        Do("SceneManager.LoadScene Title\nload LoadCushion\nLoadCushion[0].toScene Game\nwait 0.0167");
         Assert.NotEqual("Game", Do("SceneManager.GetActiveScene.name"));
         Assert.Equal("Game", Do("wait 0.0167\nSceneManager.GetActiveScene.name"));
     }
