@@ -10,7 +10,7 @@ namespace UnityEngine
     /// <summary>Plays the engine's part for the host and the tests.</summary>
     public static class PlayerLoop
     {
-        const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+        const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
@@ -47,7 +47,7 @@ namespace UnityEngine
         static void Fill(Component owner, Type type)
         {
             if (type.BaseType != typeof(MonoBehaviour)) Fill(owner, type.BaseType);
-            foreach (FieldInfo f in type.GetFields(Fields))
+            foreach (FieldInfo f in type.GetFields(Declared))
             {
                 if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(owner) != null) continue;
                 Type t = f.FieldType;
@@ -154,7 +154,7 @@ namespace UnityEngine
         {
             for (Type t = m.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
-                MethodInfo method = t.GetMethod(message, Fields);
+                MethodInfo method = t.GetMethod(message, Declared);
                 if (method != null) return method.Invoke(m, args);
             }
             return null;

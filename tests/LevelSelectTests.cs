@@ -14,6 +14,7 @@ public class LevelSelectTests : Play
             SaveData.CPUBattleSelectDifficulty 2
             SaveData.CPUBattleSelectPoins 7
             load LevelSelectManager
+            LevelSelectManager[0].tutorialDialog.SetActive false
             wait 0.02");
         Assert.Equal("51～75", Do("LevelSelectManager[0].levelText.text"));
         Assert.Equal("16", Do("LevelSelectManager[0].medalCountText.text"));
@@ -25,9 +26,11 @@ public class LevelSelectTests : Play
         Assert.Equal("(1.00, 1.00, 1.00)", Do("LevelSelectNode[9].transform.localScale"));
         Assert.Equal("True False", Do("LevelSelectNode[8].medals[1].activeSelf") + " " + Do("LevelSelectNode[8].medals[2].activeSelf"));
         Assert.Equal("False", Do("LevelSelectNode[8].lockImage.gameObject.activeSelf"));
-        Assert.Equal("True", Do("LevelSelectManager[0].tutorialDialog.activeSelf"));
+        Assert.Equal("True 1", Do("LevelSelectManager[0].tutorialDialog.activeSelf") + " " + Do("SaveData.FirstFreeBattle"));
+        Assert.Equal("False", Do("LevelSelectManager[0].TutorialDialogOff\nLevelSelectManager[0].tutorialDialog.activeSelf"));
         Assert.Equal("False", Do("LevelSelectManager[0].DebugUIs.activeSelf"));
         Assert.Equal("BGM_Title 1", Do("SoundManager.NowBgm") + " " + Do("SoundManager.Volume.Bgm"));
+        Assert.Equal("RacketSelect LevelSelect", Do("LevelSelectManager[0].RacketSelectButton\nSceneManager.GetActiveScene.name") + " " + Do("RacketSelectManager.backScene"));
         Assert.Equal("Title", Do("Input.PressKey Escape\nwait 0.02\nSceneManager.GetActiveScene.name"));
     }
 
