@@ -150,12 +150,12 @@ namespace UnityEngine
         }
 
         /// <summary>Calls a message by name on the script's own class, private ones too.</summary>
-        public static object Send(MonoBehaviour m, string message, params object[] args)
+        static object Send(MonoBehaviour m, string message)
         {
             for (Type t = m.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 MethodInfo method = t.GetMethod(message, Declared);
-                if (method != null) return method.Invoke(m, args);
+                if (method != null) return method.Invoke(m, null);
             }
             return null;
         }
