@@ -9,8 +9,8 @@ public class SlopeGimmick : MonoBehaviour
     private EnemyRacket enemy = null;
 
     /// <summary>
-    /// Disabling stops further collision messages, so a missing racket never gets IrregularBound
-    /// set.
+    /// With no enemy racket the gimmick disables itself; collision messages still arrive, so
+    /// OnCollisionEnter skips a missing racket.
     /// </summary>
     private void OnEnable()
     {
@@ -27,7 +27,7 @@ public class SlopeGimmick : MonoBehaviour
     {
         // Only balls trigger the irregular bounce; the flag is set here and never cleared in this
         // class.
-        if (collision.gameObject.tag == GameTagName.Ball.ToString())//ボールだったら
+        if (enemy != null && collision.gameObject.tag == GameTagName.Ball.ToString())//ボールだったら
         {
             enemy.IrregularBound = true;
         }
