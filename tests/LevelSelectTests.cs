@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Level select screen (issue 3).</summary>
+/// <summary>Level select screen.</summary>
 public class LevelSelectTests : Play
 {
     [Fact]

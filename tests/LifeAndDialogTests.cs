@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Lives, loading cushion, grip settings and the racket-get dialog (issue 5).</summary>
+/// <summary>Lives, loading cushion, grip settings and the racket-get dialog.</summary>
 public class LifeAndDialogTests : Play
 {
     [Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Offline racket and the stage gimmicks (issue 6).</summary>
+/// <summary>Offline racket and the stage gimmicks.</summary>
 public class RacketTests : Play
 {
     /// <summary>Player 1's racket with its own camera, the opponent racket at z 2 and the ball out of reach.</summary>

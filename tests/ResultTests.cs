@@ -1,6 +1,6 @@
 using Xunit;
 
-/// <summary>Result screens (issue 4).</summary>
+/// <summary>Result screens.</summary>
 public class ResultTests : Play
 {
     [Fact]
