@@ -151,7 +151,7 @@ public class PlayerRacket : MonoBehaviour
     }
 
     /// <summary>打球の向きの角度（度）</summary>
-    protected float GetAgnle(Vector3 from, Vector3 to)
+    protected float GetAngle(Vector3 from, Vector3 to)
     {
         return Mathf.Atan2(to.x - from.x, to.z - from.z) * Mathf.Rad2Deg;
     }

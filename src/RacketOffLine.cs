@@ -96,7 +96,7 @@ public class RacketOffLine : PlayerRacket
                     enemyPlayer.AIMoveCheck(ballPosCheck, ballHitPos);
                 }
 
-                var get = GetAgnle(Vector3.zero, resultPower);
+                var get = GetAngle(Vector3.zero, resultPower);
 
                 if (enemyCameraMove != null)
                 {

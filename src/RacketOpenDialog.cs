@@ -51,11 +51,11 @@ public class RacketOpenDialog : MonoBehaviour
 
         // Tapping stays blocked by the filter for 5 seconds in total: 4 before the frames open,
         // then 1 more.
-        StartCoroutine(DialogAcrive());
+        StartCoroutine(DialogActive());
     }
 
     //ダイアログを開く
-    IEnumerator DialogAcrive()
+    IEnumerator DialogActive()
     {
         yield return new WaitForSeconds(4f);
 
