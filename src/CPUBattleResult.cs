@@ -83,7 +83,7 @@ public class CPUBattleResult : Result
     }
     void MaxLevelCheck()
     {
-        bool val = false;
+        bool nextLevelOpen = false;
         int nowLevel = EnemyRacket.setNumber;
         int medalCount = 0;
         for (int i = 0; i < 3; i++)
@@ -96,9 +96,9 @@ public class CPUBattleResult : Result
             if (locks[i] <= medalCount)
                 level += 25;
 
-        if (nowLevel < level) val = true;
+        if (nowLevel < level) nextLevelOpen = true;
         // Outside stage mode the last enemy has no next level, whatever the medal count.
-        if (!val || (!GameControllerBase.StageGame && nowLevel == MstData.EnemyMsts.Length - 1))
+        if (!nextLevelOpen || (!GameControllerBase.StageGame && nowLevel == MstData.EnemyMsts.Length - 1))
             winNextLevelButton.SetActive(false);
     }
 

@@ -122,9 +122,9 @@ public class LevelSelectManager : MonoBehaviour
         // Always 25 nodes; level, page and node arithmetic elsewhere assumes this count.
         for (int i = 0; i < 25; i++)
         {
-            LevelSelectNode tmp = Instantiate(enemySelectOriginal);
-            enemySelectNodes.Add(tmp);
-            tmp.transform.SetParent(enemySelectOriginal.transform.parent);
+            LevelSelectNode node = Instantiate(enemySelectOriginal);
+            enemySelectNodes.Add(node);
+            node.transform.SetParent(enemySelectOriginal.transform.parent);
         }
 
         //前回のバトルレベルで初期化
@@ -223,13 +223,13 @@ public class LevelSelectManager : MonoBehaviour
             levelText.color = levelTextColors[1];
 
             //ロックを起きで分けている
-            int levelLock = this.levelLock[tagNumber - 4];
+            int openMedalCount = levelLock[tagNumber - 4];
 
             //解除必要メダル
-            openMedalCountText.text = levelLock.ToString() + Localization.GetText("268");
+            openMedalCountText.text = openMedalCount.ToString() + Localization.GetText("268");
 
             //残り必要なメダル
-            remainingCountText.text = (levelLock - medalCount).ToString() + Localization.GetText("268");
+            remainingCountText.text = (openMedalCount - medalCount).ToString() + Localization.GetText("268");
         }
         else
         {

@@ -27,17 +27,17 @@ public class RacketModelPosSet : MonoBehaviour
 
     public void RacketGripPosXSet(Slider slider)
     {
-        var get = slider.value / 10.0f;
-        posX = get * 0.1f;
-        racketImage.localPosition = new Vector2(get * 22.5f, racketImage.localPosition.y);
+        var rate = slider.value / 10.0f;
+        posX = rate * 0.1f;
+        racketImage.localPosition = new Vector2(rate * 22.5f, racketImage.localPosition.y);
     }
 
     public void RacketGripPosYSet(Slider slider)
     {
-        var get = slider.value / 10.0f;
+        var rate = slider.value / 10.0f;
         // Grip Y spans 0.09 to 0.20 for slider 0 to 10; slider 5 gives 0.145.
-        posY = 0.09f + (get * 0.11f);
-        racketImage.localPosition = new Vector2(racketImage.localPosition.x, get * 45);
+        posY = 0.09f + (rate * 0.11f);
+        racketImage.localPosition = new Vector2(racketImage.localPosition.x, rate * 45);
     }
 
     public void SaveModelPos()

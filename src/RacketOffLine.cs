@@ -96,12 +96,12 @@ public class RacketOffLine : PlayerRacket
                     enemyPlayer.AIMoveCheck(ballPosCheck, ballHitPos);
                 }
 
-                var get = GetAngle(Vector3.zero, resultPower);
+                var angle = GetAngle(Vector3.zero, resultPower);
 
                 if (enemyCameraMove != null)
                 {
                     enemyCameraMove.MoveCheck(ballPosCheck, ballHitPos,
-                            resultPower, get, false, 0f);
+                            resultPower, angle, false, 0f);
                 }
 
                 // Cleared only after the ball moves, so the check repeats each frame until then.

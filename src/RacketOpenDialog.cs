@@ -19,19 +19,19 @@ public class RacketOpenDialog : MonoBehaviour
         nonTouchFilter.SetActive(true);
         this.gameObject.SetActive(true);
 
-        string get = string.Empty;
+        string message = string.Empty;
 
         if (getIsWorldTour)
         {
-            get = "ステージをクリアしたので\n新しいラケットを獲得しました。";
+            message = "ステージをクリアしたので\n新しいラケットを獲得しました。";
         }
         else
         {
-            get = "ランキングをクリアしたので\n新しいラケットを獲得しました。";
+            message = "ランキングをクリアしたので\n新しいラケットを獲得しました。";
 
         }
 
-        getText.text = get;
+        getText.text = message;
 
         // Only the effect whose index equals the racket's rarity is shown; if no index matches,
         // all effects are hidden.
