@@ -216,7 +216,7 @@ public class LevelSelectManager : MonoBehaviour
         }
 
         //ロック状態だったら
-        lockParent.gameObject.SetActive(lockCheck);
+        lockParent.SetActive(lockCheck);
 
         if (lockCheck)
         {
@@ -408,13 +408,9 @@ public class LevelSelectManager : MonoBehaviour
         }
 
         //ページの始めと終わりを確認
-        int levelStart = 0;
-        // Both bounds are overwritten just below; the page covers 0-based levels tagNumber*25 to
-        // +24.
-        int levelEnd = 25;
-
-        levelStart = tagNumber * 25;
-        levelEnd = (tagNumber + 1) * 25;
+        // The page covers 0-based levels tagNumber*25 to +24.
+        int levelStart = tagNumber * 25;
+        int levelEnd = (tagNumber + 1) * 25;
 
         int maxMedal = 3;
 

@@ -89,7 +89,7 @@ public class LifeManager : MonoBehaviour
             }
             // Remaining seconds to the next life; for example, 650 s elapsed at 300 s per life
             // leaves 250 s.
-            SaveData.LifeCounter = time - (((float)recoveryTime) % (float)time);
+            SaveData.LifeCounter = time - ((float)recoveryTime % time);
         }
     }
 
@@ -125,18 +125,16 @@ public class LifeManager : MonoBehaviour
     /// <returns>使用:true 使用できない:false</returns>
     public static bool UseLife(int useCount = 1)
     {
-        bool tmp = false;
+        int remainingLife = SaveData.LifeCount - useCount;
 
-        int tmpCount = SaveData.LifeCount - useCount;
-
-        if (tmpCount < 0)
+        if (remainingLife < 0)
         {
-            return tmp;
+            return false;
         }
 
         // The timer starts only if it is not already running, so an in-progress countdown is kept
         // when spending below max.
-        if (tmpCount <= ServerSave.LifeMax - 1)
+        if (remainingLife <= ServerSave.LifeMax - 1)
         {
             if (SaveData.LifeCounter <= 0)
             {
@@ -145,10 +143,9 @@ public class LifeManager : MonoBehaviour
                 Debug.Log("時間計測開始");
             }
         }
-        tmp = true;
-        SaveData.LifeCount = tmpCount;
+        SaveData.LifeCount = remainingLife;
 
-        return tmp;
+        return true;
     }
     /// <summary>
     /// ライフ追加メソッド
@@ -170,7 +167,6 @@ public class LifeManager : MonoBehaviour
     /// <returns>残り時間</returns>
     public static string RecoveryTimeCheck()
     {
-        string tmp = string.Empty;
         // Adding 1 s makes the display round up, so it shows 00:01 rather than 00:00 during the
         // last second.
         float timer = SaveData.LifeCounter + 1f;
@@ -184,8 +180,7 @@ public class LifeManager : MonoBehaviour
             int min = (int)(timer / 60);
             int second = (int)(timer % 60);
 
-            tmp = min.ToString("00") + ":" + second.ToString("00");
+            return min.ToString("00") + ":" + second.ToString("00");
         }
-        return tmp;
     }
 }

@@ -19,7 +19,7 @@ public class RacketOpenDialog : MonoBehaviour
         nonTouchFilter.SetActive(true);
         this.gameObject.SetActive(true);
 
-        string message = string.Empty;
+        string message;
 
         if (getIsWorldTour)
         {
